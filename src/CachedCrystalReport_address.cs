@@ -1,0 +1,68 @@
+namespace Clinic
+{
+    using System;
+    using CrystalDecisions.CrystalReports.Engine;
+    using CrystalDecisions.ReportSource;
+    using CrystalDecisions.Shared;
+    using CrystalDecisions.Windows.Forms;
+    using System.ComponentModel;
+    using System.Drawing;
+    using System.Runtime.CompilerServices;
+
+    [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+    public class CachedCrystalReport_address : Component, ICachedReport
+    {
+        public CachedCrystalReport_address()
+        {
+        }
+
+        public virtual ReportDocument CreateReport()
+        {
+            CrystalReport_address address1 = new CrystalReport_address();
+            address1.Site = this.Site;
+            return address1;
+        }
+
+        public virtual string GetCustomizedCacheKey(RequestContext request)
+        {
+            string text1 = null;
+            return text1;
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool IsCacheable
+        {
+            get
+            {
+                return true;
+            }
+            set
+            {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual bool ShareDBLogonInfo
+        {
+            get
+            {
+                return false;
+            }
+            set
+            {
+            }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual TimeSpan CacheTimeOut
+        {
+            get
+            {
+                return CachedReportConstants.DEFAULT_TIMEOUT;
+            }
+            set
+            {
+            }
+        }
+    }
+}
