@@ -203,8 +203,8 @@ namespace Clinic
             OleDbDataAdapter adapter = new OleDbDataAdapter("select address from Address", selectConnection);
             DataSet dsAddress = new DataSet();
             adapter.Fill(dsAddress);
-            this.comboBox_address.DataSource = dsAddress.Tables[0];
             this.comboBox_address.DisplayMember = "address";
+            this.comboBox_address.DataSource = dsAddress.Tables[0];
             selectConnection.Close();
         }
     }
