@@ -9,11 +9,11 @@ namespace Clinic
             {
                 if (!char.IsNumber(str, num1))
                 {
-                    return true;
+                    return false;
                 }
                 num1++;
             }
-            return false;
+            return true;
         }
     }
 }

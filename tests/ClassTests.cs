@@ -16,10 +16,10 @@ namespace Clinic.Tests
         }
 
         [Fact]
-        public void IsNumTellsWhetherTheStringHoldsANonDigit()
+        public void IsNumTellsWhetherTheStringHoldsOnlyDigits()
         {
-            Assert.False(Class_String.IsNum("2026"));
-            Assert.True(Class_String.IsNum("20a6"));
+            Assert.True(Class_String.IsNum("2026"));
+            Assert.False(Class_String.IsNum("20a6"));
         }
 
         [Fact]
