@@ -8,6 +8,7 @@ namespace Clinic
     using System.Data;
     using System.Data.OleDb;
     using System.Drawing;
+    using System.IO;
     using System.Windows.Forms;
 
     public class Select_fare_by_address : Form
@@ -34,10 +35,9 @@ namespace Clinic
             OleDbConnection selectConnection = ConnClass.DataConn();
             selectConnection.Open();
             string selectCommand = "select id,name,balance,house_code from housemaster where address=?";
-            // The derived table holds each housemaster_id's latest Encash time. Encash rows whose
-            // time matches any of those times are returned, so ties at the same time all come
-            // back.
-            string encashSelectCommand = "select owe,time,housemaster_id,paid from (select max(time) as ti from Encash group by housemaster_id) a ,Encash b where a.ti = b.time";
+            // The derived table holds each housemaster_id's latest Encash time. Each household's
+            // Encash rows at its own latest time are returned.
+            string encashSelectCommand = "select owe,time,housemaster_id,paid from (select housemaster_id as hid,max(time) as ti from Encash group by housemaster_id) a ,Encash b where a.hid = b.housemaster_id and a.ti = b.time";
             DataSet_selecet_fare_address dsaf = new DataSet_selecet_fare_address();
             OleDbDataAdapter adapter = new OleDbDataAdapter(selectCommand, selectConnection);
             // OLE DB binds the ? placeholders by position, so the "@address" name is ignored and
@@ -51,13 +51,13 @@ namespace Clinic
             // The dataset is filled and disconnected here, so the report needs no open connection.
             selectConnection.Close();
             CrystalReport_address reportAddress = new CrystalReport_address();
-            reportAddress.Load("~/crystalreport_address.rpt");
+            reportAddress.Load(Path.Combine(Application.StartupPath, "crystalreport_address.rpt"));
             // "text8" and "text14" must match the names of the header text objects in Section2, or
             // the lookup and cast fail.
             TextObject txtClinicName = (TextObject) reportAddress.Section2.ReportObjects["text8"];
             txtClinicName.Text = CVariables.诊所名称;
             TextObject txtAddress = (TextObject) reportAddress.Section2.ReportObjects["text14"];
-            txtAddress.Text = this.comboBox_address.Text;
+            txtAddress.Text = this.select_address;
             reportAddress.SetDataSource(dsaf);
             this.crystalReportViewer_address.ReportSource = reportAddress;
         }

@@ -6,6 +6,7 @@ namespace Clinic
     using System.Data;
     using System.Data.OleDb;
     using System.Drawing;
+    using System.IO;
     using System.Windows.Forms;
 
     public class Select_fare_by_housemaster : Form
@@ -49,7 +50,7 @@ namespace Clinic
             // Both fills are complete, so the connection can close before the report is built.
             selectConnection.Close();
             CrystalReport1 report = new CrystalReport1();
-            report.Load("~/crystalreport1.rpt");
+            report.Load(Path.Combine(Application.StartupPath, "crystalreport1.rpt"));
             ((CrystalDecisions.CrystalReports.Engine.TextObject) report.Section2.ReportObjects["text4"]).Text = CVariables.诊所名称 + "本年度药费清单";
             ((CrystalDecisions.CrystalReports.Engine.TextObject) report.Section2.ReportObjects["text13"]).Text = this.textBox_select_fare_housemaster_name.Text;
             report.SetDataSource(dataSet);
@@ -58,9 +59,10 @@ namespace Clinic
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // The box is now empty, so TextChanged skips its lookup, and button1 and
-            // housemaster_id keep their current state.
+            // The box is now empty, so TextChanged skips its lookup; button1 stays off until a
+            // name matches again.
             this.textBox_select_fare_housemaster_name.Text = "";
+            this.button1.Enabled = false;
         }
 
         protected override void Dispose(bool disposing)
@@ -187,9 +189,8 @@ namespace Clinic
                     // used.
                     this.housemaster_id = Convert.ToInt32(dataSet.Tables[0].Rows[0][0].ToString());
                     this.button1.Enabled = true;
-                    // last_encash_time is set only when this household has Encash rows. Otherwise
-                    // it keeps the value from an earlier name, or DateTime.MinValue, yet button1
-                    // stays enabled.
+                    // A household without Encash rows gets DateTime.MinValue as cutoff, so the
+                    // report lists all its charges.
                     if (Convert.ToInt32(new OleDbCommand("select count(*) from Encash where housemaster_id=" + this.housemaster_id, selectConnection).ExecuteScalar()) > 0)
                     {
                         // The latest payment time is the cutoff for the report: charges at or
@@ -201,6 +202,7 @@ namespace Clinic
                     }
                     else
                     {
+                        this.last_encash_time = DateTime.MinValue;
                         MessageBox.Show("这个户主还没有还过钱！");
                     }
                 }

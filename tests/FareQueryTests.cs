@@ -15,10 +15,10 @@ namespace Clinic.Tests
         private const string Rows = @"
 INSERT INTO Address VALUES ('东村'), ('西村');
 INSERT INTO housemaster VALUES (1, 'zhang', 20, 'D001', '东村'), (2, 'li', 0, 'D002', '东村'), (3, 'zhao', 0, 'N001', '南村');
-INSERT INTO Encash VALUES (1, '2026-01-05 09:00:00', 55, 0), (1, '2026-03-01 10:00:00', 30, 20), (2, '2026-02-01 08:30:00', 15, 0);
-INSERT INTO suffer VALUES (1, '张小明'), (2, '张大明'), (3, '李四');
+INSERT INTO Encash VALUES (1, '2026-01-05 09:00:00', 55, 0), (1, '2026-03-01 10:00:00', 30, 20), (2, '2026-01-05 09:00:00', 15, 0);
+INSERT INTO suffer VALUES (1, '张小明'), (2, '张大明'), (3, '李四'), (4, '赵五');
 INSERT INTO balance VALUES (1, 1, 12.5, '2026-02-20 11:00:00', '感冒'), (2, 1, 8, '2026-03-01 10:00:00', '咳嗽'),
-  (1, 1, 6, '2026-04-02 15:00:00', '发烧'), (3, 2, 9, '2026-04-03 15:00:00', '头痛');";
+  (1, 1, 6, '2026-04-02 15:00:00', '发烧'), (3, 2, 9, '2026-04-03 15:00:00', '头痛'), (4, 3, 7, '2026-02-10 10:00:00', '牙痛');";
 
         private readonly string database = Path.Combine(Application.StartupPath, "db_Clinic.mdb");
 
@@ -117,6 +117,34 @@ INSERT INTO balance VALUES (1, 1, 12.5, '2026-02-20 11:00:00', '感冒'), (2, 1,
                 Assert.Contains("30\t20", report);
                 Field<Button>(form, "button2").PerformClick();
                 Assert.Equal("", name.Text);
+            }
+        }
+
+        [Fact]
+        public void HousemasterWhoNeverPaidGetsAllChargesAfterAnotherName()
+        {
+            using (Select_fare_by_housemaster form = new Select_fare_by_housemaster())
+            {
+                form.Show();
+                TextBox name = Field<TextBox>(form, "textBox_select_fare_housemaster_name");
+                name.Text = "zhang";
+                EventHandler idle = null;
+                idle = delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open != form)
+                        {
+                            Application.Idle -= idle;
+                            open.Close();
+                            return;
+                        }
+                    }
+                };
+                Application.Idle += idle;
+                name.Text = "zhao";
+                Field<Button>(form, "button1").PerformClick();
+                Assert.Contains("牙痛", Field<CrystalReportViewer>(form, "crystalReportViewer1").Controls[0].Text);
             }
         }
 
