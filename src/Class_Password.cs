@@ -17,38 +17,37 @@ namespace Clinic
 
         public string EnCode(string data)
         {
-            byte[] buffer1 = Encoding.ASCII.GetBytes(KEY_64);
-            byte[] buffer2 = Encoding.ASCII.GetBytes(IV_64);
-            DESCryptoServiceProvider provider1 = new DESCryptoServiceProvider();
-            int num1 = provider1.KeySize;
-            MemoryStream stream1 = new MemoryStream();
-            CryptoStream stream2 = new CryptoStream(stream1, provider1.CreateEncryptor(buffer1, buffer2), CryptoStreamMode.Write);
-            StreamWriter writer1 = new StreamWriter(stream2);
-            writer1.Write(data);
-            writer1.Flush();
-            stream2.FlushFinalBlock();
-            writer1.Flush();
-            return Convert.ToBase64String(stream1.GetBuffer(), 0, (int)stream1.Length);
+            byte[] key = Encoding.ASCII.GetBytes(KEY_64);
+            byte[] iv = Encoding.ASCII.GetBytes(IV_64);
+            DESCryptoServiceProvider des = new DESCryptoServiceProvider();
+            MemoryStream memoryStream = new MemoryStream();
+            CryptoStream cryptoStream = new CryptoStream(memoryStream, des.CreateEncryptor(key, iv), CryptoStreamMode.Write);
+            StreamWriter writer = new StreamWriter(cryptoStream);
+            writer.Write(data);
+            writer.Flush();
+            cryptoStream.FlushFinalBlock();
+            writer.Flush();
+            return Convert.ToBase64String(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
         }
 
         public string DeCode(string data)
         {
-            byte[] buffer3;
-            byte[] buffer1 = Encoding.ASCII.GetBytes(KEY_64);
-            byte[] buffer2 = Encoding.ASCII.GetBytes(IV_64);
+            byte[] encrypted;
+            byte[] key = Encoding.ASCII.GetBytes(KEY_64);
+            byte[] iv = Encoding.ASCII.GetBytes(IV_64);
             try
             {
-                buffer3 = Convert.FromBase64String(data);
+                encrypted = Convert.FromBase64String(data);
             }
             catch
             {
                 return null;
             }
-            DESCryptoServiceProvider provider1 = new DESCryptoServiceProvider();
-            MemoryStream stream1 = new MemoryStream(buffer3);
-            CryptoStream stream2 = new CryptoStream(stream1, provider1.CreateDecryptor(buffer1, buffer2), CryptoStreamMode.Read);
-            StreamReader reader1 = new StreamReader(stream2);
-            return reader1.ReadToEnd();
+            DESCryptoServiceProvider des = new DESCryptoServiceProvider();
+            MemoryStream memoryStream = new MemoryStream(encrypted);
+            CryptoStream cryptoStream = new CryptoStream(memoryStream, des.CreateDecryptor(key, iv), CryptoStreamMode.Read);
+            StreamReader reader = new StreamReader(cryptoStream);
+            return reader.ReadToEnd();
         }
     }
 }
