@@ -18,15 +18,14 @@ namespace Clinic
 
         public virtual ReportDocument CreateReport()
         {
-            CrystalReport_address address1 = new CrystalReport_address();
-            address1.Site = this.Site;
-            return address1;
+            CrystalReport_address report_address = new CrystalReport_address();
+            report_address.Site = this.Site;
+            return report_address;
         }
 
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
-            string text1 = null;
-            return text1;
+            return null;
         }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

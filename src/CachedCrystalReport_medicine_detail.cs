@@ -28,8 +28,7 @@ namespace Clinic
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // Always null, so a request never adds its own part to the cache key.
-            string str = null;
-            return str;
+            return null;
         }
 
         /// <summary>
