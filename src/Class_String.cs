@@ -4,14 +4,14 @@ namespace Clinic
     {
         public static bool IsNum(string str)
         {
-            int num1 = 0;
-            while (num1 < str.Length)
+            int index = 0;
+            while (index < str.Length)
             {
-                if (!char.IsNumber(str, num1))
+                if (!char.IsNumber(str, index))
                 {
                     return false;
                 }
-                num1++;
+                index++;
             }
             return true;
         }
