@@ -11,7 +11,7 @@ namespace Clinic.BaseClass
         {
             // Resolves the database beside the executable, not the working folder. For example,
             // C:\App becomes C:\App\db_Clinic.mdb.
-            string str = Application.StartupPath.ToString();
+            string str = Application.StartupPath;
             str = str + @"\db_Clinic.mdb";
             // Returns a new connection that is not yet open. The Jet 4.0 provider is 32-bit only,
             // so the process must run as x86.
