@@ -195,10 +195,10 @@ namespace Clinic
                     {
                         // The latest payment time is the cutoff for the report: charges at or
                         // after it, and the paid/owe row stamped exactly at it.
-                        OleDbDataAdapter adapter2 = new OleDbDataAdapter("select max(time) as da from Encash where housemaster_id=" + this.housemaster_id, selectConnection);
-                        DataSet set2 = new DataSet();
-                        adapter2.Fill(set2);
-                        this.last_encash_time = Convert.ToDateTime(set2.Tables[0].Rows[0][0].ToString());
+                        OleDbDataAdapter lastEncashAdapter = new OleDbDataAdapter("select max(time) as da from Encash where housemaster_id=" + this.housemaster_id, selectConnection);
+                        DataSet lastEncashSet = new DataSet();
+                        lastEncashAdapter.Fill(lastEncashSet);
+                        this.last_encash_time = Convert.ToDateTime(lastEncashSet.Tables[0].Rows[0][0].ToString());
                     }
                     else
                     {
