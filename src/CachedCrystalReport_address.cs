@@ -7,7 +7,6 @@ namespace Clinic
     using CrystalDecisions.Windows.Forms;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
 
     [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
     public class CachedCrystalReport_address : Component, ICachedReport

@@ -5,9 +5,7 @@ namespace Clinic
     using CrystalDecisions.Shared;
     using System;
     using System.ComponentModel;
-    using System.ComponentModel.Design;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
 
     [ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
     public class CachedCrystalReport_medicine_detail : Component, ICachedReport

@@ -2,7 +2,6 @@ namespace Clinic
 {
     using System;
     using System.IO;
-    using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
     using System.Text;
 

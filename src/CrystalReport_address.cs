@@ -5,7 +5,6 @@ namespace Clinic
     using CrystalDecisions.Shared;
     using CrystalDecisions.Windows.Forms;
     using System.ComponentModel;
-    using System.Runtime.CompilerServices;
 
     public class CrystalReport_address : ReportClass
     {

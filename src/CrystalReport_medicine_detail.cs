@@ -3,7 +3,6 @@ namespace Clinic
     using CrystalDecisions.CrystalReports.Engine;
     using CrystalDecisions.Shared;
     using System.ComponentModel;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// Strongly typed wrapper over the embedded medicine detail layout.
